@@ -18,7 +18,7 @@ public class CustomerDocumentService : ICustomerDocumentService
     {
         _logger = logger;
         _client = client;
-        _logger.LogTrace("OfferService created.");
+        _logger.LogTrace("CustomerDocumentService created.");
     }
 
     public async Task<OrderResponse> SetCustomerDocAsync(BestellungKonfigurator order, string docId)

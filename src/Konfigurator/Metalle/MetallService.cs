@@ -22,7 +22,7 @@ public class MetallService : IMetallService
         _logger = logger;
         _client = client;
 
-        _logger.LogTrace("SteinService created.");
+        _logger.LogTrace("MetallService created.");
     }
 
     // Public methodes

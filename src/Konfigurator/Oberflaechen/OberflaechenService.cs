@@ -24,7 +24,7 @@ public class OberflaechenService : IOberflaechenService
         _logger = logger;
         _client = client;
 
-        _logger.LogTrace("SteinService created.");
+        _logger.LogTrace("OberflaechenService created.");
     }
 
     // Public methodes

@@ -22,7 +22,7 @@ public class PreisInfoService : IPreisInfoService
         _logger = logger;
         _client = client;
 
-        _logger.LogTrace("SteinService created.");
+        _logger.LogTrace("PreisInfoService created.");
     }
 
 

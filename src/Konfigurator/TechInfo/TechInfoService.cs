@@ -22,7 +22,7 @@ public class TechInfoService : ITechInfoService
         this._logger = logger;
         this._client = client;
 
-        _logger.LogTrace("SteinService created.");
+        _logger.LogTrace("TechInfoService created.");
     }
     #endregion Constructors
 

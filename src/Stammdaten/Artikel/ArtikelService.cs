@@ -22,8 +22,7 @@ public class ArtikelService : IArtikelService
     {
         _logger = logger;
         _client = client;
-        // Logs the old service name, so trace output for this class reads as a different service.
-        _logger.LogTrace( "StammdatenService created." );
+        _logger.LogTrace( "ArtikelService created." );
     }
 
     /// <inheritdoc/>

@@ -18,7 +18,7 @@ public class FarbenService : IFarbenService
         _logger = logger;
         _client = client;
 
-        _logger.LogTrace("StammdatenService created.");
+        _logger.LogTrace("FarbenService created.");
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class FarbzuschlagService : IFarbzuschlagService
         _logger = logger;
         _client = client;
 
-        _logger.LogTrace("StammdatenService created.");
+        _logger.LogTrace("FarbzuschlagService created.");
     }
 
     /// <summary>

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Modifikator.Dto.Artikel;
+
+public class ArtikelFassungDto
+{
+}

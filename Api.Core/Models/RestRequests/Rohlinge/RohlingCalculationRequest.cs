@@ -1,0 +1,5 @@
+namespace Api.Core.Models.RestRequests.Rohlinge;
+
+public class RohlingCalculationRequest
+{
+}

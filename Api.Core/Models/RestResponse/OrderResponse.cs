@@ -1,0 +1,5 @@
+namespace Api.Core.Models.RestResponse;
+
+public class OrderResponse
+{
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.RestResponse.Ringprofil;
+
+public class ProfilImageResponse
+{
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Rohlinge;
+
+public class Meldung
+{
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Usysteme;
+
+public class Usystem
+{
+}
