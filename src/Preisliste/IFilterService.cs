@@ -1,5 +1,4 @@
 using Api.Core.Models.Preisliste;
-using Api.Core.Models.RestRequests.Preisliste;
 using Api.Core.Models.RestResponse.Preisliste;
 
 namespace Api.Gt.Client.Services.Preisliste;

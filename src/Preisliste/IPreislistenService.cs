@@ -1,5 +1,4 @@
 using Api.Core.Models.Preisliste;
-using Api.Core.Models.Usysteme;
 
 namespace Api.Gt.Client.Services.Preisliste;
 

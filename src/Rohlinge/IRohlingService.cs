@@ -1,10 +1,8 @@
 using Api.Core.Models.Preisliste;
-using Api.Core.Models.RestRequests.BestellungShop;
 using Api.Core.Models.RestRequests.Rohlinge;
 using Api.Core.Models.RestResponse;
 using Api.Core.Models.RestResponse.Preisliste;
 using Api.Core.Models.Rohlinge;
-using Api.Core.Models.Stammdaten;
 
 namespace Api.Gt.Client.Services.Rohlinge;
 

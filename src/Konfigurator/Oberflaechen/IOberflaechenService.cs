@@ -1,5 +1,4 @@
 using Api.Core.Models.Konfigurator.v4.Dto;
-using Api.Core.Models.Wrapper;
 
 namespace Api.Gt.Client.Services.Konfigurator.Oberflaechen;
 

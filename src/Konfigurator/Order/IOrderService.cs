@@ -1,5 +1,4 @@
 using Api.Core.Models.RestRequests.BestellungShop;
-using Api.Core.Models.RestRequests.Preisliste;
 using Api.Core.Models.RestResponse;
 
 namespace Api.Gt.Client.Services.Konfigurator.Order;

@@ -1,6 +1,5 @@
 using Api.Core.Models.Konfigurator.v4.Dto;
 using Api.Core.Models.Konfigurator.v4.RestRequests;
-using Api.Core.Models.Wrapper;
 
 namespace Api.Gt.Client.Services.Konfigurator.Profile;
 

@@ -1,7 +1,6 @@
 using Api.Core.Models.Konfigurator.v4.Dto;
 using Api.Core.Models.Konfigurator.v4.RestRequests;
 using Api.Core.Models.Konfigurator.v4.RestResponse;
-using Api.Core.Models.Wrapper;
 
 namespace Api.Gt.Client.Services.Konfigurator.Steine;
 

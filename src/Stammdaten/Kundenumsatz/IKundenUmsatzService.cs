@@ -1,5 +1,4 @@
 using Api.Core.Models.Stammdaten;
-using Api.Core.Models.Wrapper;
 
 namespace Api.Gt.Client.Services.Stammdaten.Kundenumsatz;
 
