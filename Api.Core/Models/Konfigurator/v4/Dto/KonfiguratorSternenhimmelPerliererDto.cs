@@ -1,5 +1,11 @@
 namespace Api.Core.Models.Konfigurator.v4.Dto;
 
+/// <summary>
+/// A pearl setting of a starry sky and how many of it are set.
+/// </summary>
 public class KonfiguratorSternenhimmelPerliererDto
 {
+    public int Id { get; set; }
+    public int SternenhimmelId { get; set; }
+    public int Anzahl { get; set; }
 }
