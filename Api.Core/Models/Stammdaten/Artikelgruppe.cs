@@ -1,5 +1,10 @@
 namespace Api.Core.Models.Stammdaten;
 
+/// <summary>
+/// A group of articles.
+/// </summary>
 public class Artikelgruppe
 {
+    public int Agr { get; set; }
+    public string Bezeichnung { get; set; } = "";
 }
