@@ -1,5 +1,8 @@
 namespace Api.Core.Models.Preisliste;
 
-public class ArtikelFilterExtended
+/// <summary>
+/// An article filter as a filter search finds it.
+/// </summary>
+public class ArtikelFilterExtended : ArtikelFilter
 {
 }

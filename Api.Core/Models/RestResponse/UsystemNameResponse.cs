@@ -1,5 +1,9 @@
 namespace Api.Core.Models.RestResponse;
 
+/// <summary>
+/// The name of a system.
+/// </summary>
 public class UsystemNameResponse
 {
+    public string Name { get; set; } = "";
 }
