@@ -780,9 +780,9 @@ public class ModifikatorService : IModifikatorService
     /// </summary>
     public async Task<bool> DeleteFaconPreisAsync(int id)
     {
-        // The id is appended directly after "facon" without a separator. For id 4 the request path
-        // is "/api/v1/modifikator/facon4".
-        var response = await _client.DeleteAsync($"/api/v1/modifikator/facon{id}");
+        // The id goes in its own segment after "facon". For id 4 the request path is
+        // "/api/v1/modifikator/facon/4".
+        var response = await _client.DeleteAsync($"/api/v1/modifikator/facon/{id}");
         return response.IsSuccessStatusCode;
     }
 
