@@ -33,6 +33,16 @@ public class Store
     public static JsonObject Node(object value) =>
         JsonNode.Parse(JsonSerializer.Serialize(value), NodeOptions)!.AsObject();
 
+    /// <summary>
+    /// The whole number in a JSON field; 0 when it is missing or holds none.
+    /// </summary>
+    public static int Int(JsonNode? node) => int.TryParse(node?.ToString(), out int i) ? i : 0;
+
+    /// <summary>
+    /// The text in a JSON field; empty when it is missing.
+    /// </summary>
+    public static string Text(JsonNode? node) => node?.ToString() ?? "";
+
     public List<JsonObject> All(string set)
     {
         lock (_sets) return _sets.TryGetValue(set, out var items) ? items.ToList() : [];

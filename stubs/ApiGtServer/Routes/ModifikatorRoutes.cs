@@ -4,6 +4,7 @@
 // a full load nests them, a delete takes them along. Calls that read the body without checking the
 // status get a JSON null with the failure status (unknown parent or id 404, duplicate or empty 409).
 using System.Text.Json.Nodes;
+using static ApiGtServer.Store;
 
 namespace ApiGtServer.Routes;
 
@@ -124,8 +125,6 @@ public static class ModifikatorRoutes
     }
 
     private static IResult Or(JsonObject? item, int status = 404) => item is null ? Results.Content("null", "application/json", null, status) : Results.Ok(item);
-
-    private static int Int(JsonNode? node) => node is JsonValue v && v.TryGetValue(out int i) ? i : 0;
 
     // Nested lists are never stored: a full load builds them from their own sets.
     private static JsonObject Bare(JsonObject item)
