@@ -1,6 +1,7 @@
 using Api.Core.Models.Preisliste;
 using Api.Gt.Client.Settings;
 using Microsoft.Extensions.Logging;
+using System.Globalization;
 using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
@@ -40,14 +41,15 @@ public class PreislistenSteinService : IPreislistenSteinService
     }
 
     /// <summary>
-    /// Deserializes the response body with JsonSettings.Options. This call makes no status check
-    /// before reading.
+    /// Deserializes the response body with JsonSettings.Options. An error status throws
+    /// HttpRequestException before reading.
     /// </summary>
     public async Task<Stein> SaveStoneAsync(Stein stone)
     {
         var jsonContent = new StringContent(JsonSerializer.Serialize(stone), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync("/api/v1/preisliste/steine", jsonContent);
+        response.EnsureSuccessStatusCode();
         var stream = await response.Content.ReadAsStreamAsync();
         var data = await JsonSerializer.DeserializeAsync<Stein>(
             stream, JsonSettings.Options);
@@ -55,12 +57,12 @@ public class PreislistenSteinService : IPreislistenSteinService
     }
 
     /// <summary>
-    /// The carat is formatted into the path by string interpolation, which uses the current
-    /// culture.
+    /// The carat is formatted into the path with the invariant culture, so its decimal point stays a
+    /// point.
     /// </summary>
     public async Task<bool> DeleteStoneAsync(int type, double carat)
     {
-        var response = await _client.DeleteAsync($"/api/v1/preisliste/steine/{type}/{carat}");
+        var response = await _client.DeleteAsync($"/api/v1/preisliste/steine/{type}/{carat.ToString(CultureInfo.InvariantCulture)}");
         // Reports failure as false instead of throwing.
         return response.IsSuccessStatusCode;
     }

@@ -23,9 +23,8 @@ public class UsystemDataService : IUsystemDataService
     /// <inheritdoc />
     public async Task<List<UsystemData>?> LoadAllAsync(string name)
     {
-        // The name is concatenated into the path without escaping, so a name containing '/' or '?'
-        // changes the route.
-        List<UsystemData>? usystemData = await _client.GetFromJsonAsync<List<UsystemData>>("/api/v1/usysteme/data/" + name);
+        // The name is escaped, so a name containing '/' or '?' keeps the route.
+        List<UsystemData>? usystemData = await _client.GetFromJsonAsync<List<UsystemData>>("/api/v1/usysteme/data/" + Uri.EscapeDataString(name));
         return usystemData;
     }
 }

@@ -34,8 +34,8 @@ public class UsystemService : IUsystemService
     /// <inheritdoc />
     public async Task<Usystem?> LoadUsystemAsync(string name)
     {
-        // The name goes unescaped into the path; '/' or '?' in it changes the route.
-        Usystem? usystem = await _client.GetFromJsonAsync<Usystem>("/api/v1/usystem/" + name);
+        // The name is escaped, so '/' or '?' in it stays part of the name.
+        Usystem? usystem = await _client.GetFromJsonAsync<Usystem>("/api/v1/usystem/" + Uri.EscapeDataString(name));
         return usystem;
     }
 
@@ -67,12 +67,11 @@ public class UsystemService : IUsystemService
 
     /// <summary>
     /// Unlike the other calls this never throws on an error status; it reports success as a bool.
-    /// The name is appended to the query string unescaped, so '&amp;' or '#' in it alters the
-    /// query.
+    /// The name is escaped into the query string, so '&amp;' or '#' in it stays part of the name.
     /// </summary>
     public async Task<bool> DeleteUsystemAsync(string name)
     {
-        HttpResponseMessage response = await _client.DeleteAsync("/api/v1/usystem?name=" + name);
+        HttpResponseMessage response = await _client.DeleteAsync("/api/v1/usystem?name=" + Uri.EscapeDataString(name));
 
         return response.IsSuccessStatusCode;
     }

@@ -151,6 +151,7 @@ public class KonfiguratorKatalogTests(StubFixture stub)
         var breit = await rechner.CalculateKonfiRingAsync(new() { Ringweite = 54, Breite = 8, Hoehe = 1.5m });
         Assert.True(schmal.Preis > 0);
         Assert.Equal(2 * schmal.Preis, breit.Preis);
+        await Assert.ThrowsAsync<HttpRequestException>(() => rechner.CalculateKonfiRingAsync(new() { Ringweite = 54, Hoehe = 1.5m }));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.Json;
 using Api.Core.Models.RestRequests;
 using Api.Core.Models.RestRequests.Stammaten;
@@ -101,7 +102,7 @@ public class StammdatenTests(StubFixture stub)
         Assert.Equal(["Messe", "Herbst"], (await listen.GetKundenListsAsync(kdnr)).Select(l => l.Name));
 
         var eintrag = await listen.AddListItemToListAsync(new KundenListeItem { ListId = messe.Id, Kdnr = 3 });
-        Assert.Equal([1, 2, 3], (await listen.GetKundenListItemsAsync(messe.Id)).Select(e => e.Kdnr));
+        Assert.Equal([(messe.Id, 1), (messe.Id, 2), (messe.Id, 3)], (await listen.GetKundenListItemsAsync(messe.Id)).Select(e => (e.ListId, e.Kdnr)));
         Assert.True(await listen.RemoveItemFromListAsync(eintrag.Id));
         Assert.Equal([1, 2], (await listen.GetKundenListItemsAsync(messe.Id)).Select(e => e.Kdnr));
 
@@ -117,6 +118,7 @@ public class StammdatenTests(StubFixture stub)
     [Fact]
     public async Task S9_LoadsColourSurcharges()
     {
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
         var zuschlaege = stub.Get<IFarbzuschlagService>();
         Assert.Equal(15m, (await zuschlaege.LoadFarbZuschlagAsync(3, 3.5)).Zuschlag);
         Assert.Equal([20m, 30m], (await zuschlaege.LoadFarbZuschlaegeAsync(2)).Select(z => z.Zuschlag));

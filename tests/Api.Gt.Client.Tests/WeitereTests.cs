@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using Api.Core.Models.Portal;
 using Api.Core.Models.Preisliste;
@@ -92,6 +93,7 @@ public class WeitereTests(StubFixture stub)
         Assert.Equal(2, (await Steine.LoadAllStonesAsync()).Count(s => s.Typ == typ));
         Assert.Contains("Saphir", (await Steine.LoadAllStoneTypesAsync()).Select(t => t.Name));
         Assert.False(await Steine.DeleteStoneAsync(typ, 2));
+        await Fails(() => Steine.SaveStoneAsync(new Stein { Typ = typ, Preis = 50 }));
     }
 
     [Fact]
@@ -192,6 +194,11 @@ public class WeitereTests(StubFixture stub)
         Assert.Contains(b, (await Usysteme.LoadUsystemNames())!.Select(n => n.Name));
         Assert.True(await Usysteme.DeleteUsystemAsync(b));
         await Fails(() => Usysteme.LoadUsystemAsync(b));
+
+        string c = $"C&{k}";
+        await Usysteme.SaveUsystemAsync(new Usystem { Name = c, Kdnr = k });
+        Assert.True(await Usysteme.DeleteUsystemAsync(c));
+        Assert.DoesNotContain(c, (await Usysteme.LoadUsystemNames())!.Select(n => n.Name));
     }
 
     [Fact]
@@ -277,6 +284,7 @@ public class WeitereTests(StubFixture stub)
     [Fact]
     public async Task P3_DeleteStoneRemovesOnlyTheStoneOfThatTypeAndCarat()
     {
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
         int typ = stub.NewKey(), andererTyp = stub.NewKey();
         await SaveSteine((typ, 0.5, 100), (typ, 1, 300), (andererTyp, 0.5, 100));
         Assert.True(await Steine.DeleteStoneAsync(typ, 0.5));

@@ -1,7 +1,7 @@
 namespace Api.Core.Models.Stammdaten;
 
 /// <summary>
-/// A named list of debtors of a customer, or one entry (debtor) of such a list.
+/// A named list of debtors of a customer.
 /// </summary>
 public class KundenListe
 {

@@ -24,9 +24,9 @@ public class CalculationService : ICalculationService
     public async Task<SimpleCalculationResult> CalculateKonfiRingAsync(V4KonfiRingCalculationRequest request)
     {
         var jsonContent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
-        // The status is not checked, so error bodies are deserialized as well; a body that is not
-        // JSON throws JsonException.
+        // Throws HttpRequestException on an error status, so only a success body is deserialized.
         HttpResponseMessage response = await _client.PostAsync($"/api/v4/konfigurator/calculation", jsonContent);
+        response.EnsureSuccessStatusCode();
 
         Stream stream = await response.Content.ReadAsStreamAsync();
 

@@ -51,9 +51,8 @@ public class ProfilformService : IProfilformService
     /// <inheritdoc/>
     public async Task<bool> CheckIfProfilformNameExistsAsync(int kundeid, string name)
     {
-        // The name is put into the path unescaped, so characters such as '/' or '?' change the
-        // requested route.
-        var config = await _client.GetFromJsonAsync<Result<bool>?>($"/api/v4/konfigurator/kunde/profilformen/exists/{kundeid}/{name}");
+        // The name is escaped, so characters such as '/' or '?' keep the requested route.
+        var config = await _client.GetFromJsonAsync<Result<bool>?>($"/api/v4/konfigurator/kunde/profilformen/exists/{kundeid}/{Uri.EscapeDataString(name)}");
 
         // The answer is Data, not Succeeded; a null body makes this line throw.
         return config!.Data;

@@ -32,9 +32,9 @@ public class CalculationDataService : ICalculationDataService
     { 
         var jsonContent = new StringContent( JsonSerializer.Serialize( request ), Encoding.UTF8, "application/json" );
         var response = await _client.PostAsync( "/api/v1/calculation/exists", jsonContent );
+        // An error status throws HttpRequestException before the body is read as a bool.
+        response.EnsureSuccessStatusCode();
         var stream = await response.Content.ReadAsStreamAsync();
-        // No status check before reading the body, so an error response is parsed as a bool and a
-        // non-JSON body throws JsonException instead of HttpRequestException.
         var data = await JsonSerializer.DeserializeAsync<bool>( stream, Settings.JsonSettings.Options );
 
         return data;
@@ -46,6 +46,7 @@ public class CalculationDataService : ICalculationDataService
         // Same shape as the other overload but posts to the alloy endpoint; the request type alone
         // picks which overload and route is used.
         var response = await _client.PostAsync( "/api/v1/calculation/legierung/exists", jsonContent );
+        response.EnsureSuccessStatusCode();
         var stream = await response.Content.ReadAsStreamAsync();
         var data = await JsonSerializer.DeserializeAsync<bool>( stream, Settings.JsonSettings.Options );
 

@@ -80,9 +80,9 @@ namespace Api.Gt.Client.Services.Stammdaten.DebitorenListen
             return deb;
         }
         
-        public async Task<List<KundenListe>> GetKundenListItemsAsync(int listId)
+        public async Task<List<KundenListeItem>> GetKundenListItemsAsync(int listId)
         {
-            var deb = await _client.GetFromJsonAsync<List<KundenListe>>($"/api/v1/debitorenlisten/items/{listId}");
+            var deb = await _client.GetFromJsonAsync<List<KundenListeItem>>($"/api/v1/debitorenlisten/items/{listId}");
             return deb;
         }
 

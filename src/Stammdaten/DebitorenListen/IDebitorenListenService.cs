@@ -12,6 +12,6 @@ public interface IDebitorenListenService
     Task<KundenListeItem> AddListItemToListAsync(KundenListeItem request);
     Task<bool> DeleteListAsync(int listid);
     Task<List<KundenListe>> GetKundenListsAsync(int kdnr);
-    Task<List<KundenListe>> GetKundenListItemsAsync(int listId);
+    Task<List<KundenListeItem>> GetKundenListItemsAsync(int listId);
     Task<bool> RemoveItemFromListAsync(int id);
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 
 using Api.Core.Models.Stammdaten;
@@ -23,11 +24,11 @@ public class FarbzuschlagService : IFarbzuschlagService
     }
 
     /// <summary>
-    /// breite goes into the URL path through default string formatting of the double.
+    /// breite goes into the URL path formatted with the invariant culture.
     /// </summary>
     public async Task<FarbZuschlag> LoadFarbZuschlagAsync(int farbnr, double breite)
     {
-        var zuschlag = await _client.GetFromJsonAsync<FarbZuschlag>($"/api/v1/farbzuschlag/{farbnr}/{breite}");
+        var zuschlag = await _client.GetFromJsonAsync<FarbZuschlag>($"/api/v1/farbzuschlag/{farbnr}/{breite.ToString(CultureInfo.InvariantCulture)}");
         return zuschlag;
     }
 

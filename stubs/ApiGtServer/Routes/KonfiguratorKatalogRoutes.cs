@@ -1,6 +1,7 @@
 // Part of stubs/ApiGtServer, the in-memory stand-in of the back end: configurator profile shapes, profiles, stones, starry sky, sub-customers, infos, calculation, orders, offers, documents, statistics and caches (K10-K22).
 // Stand-in: the ring price calculation (K17) is no real calculation. It prices the ring's volume
-// (ring size x width x height, in mm) as gold at 15.5 g/cm3 and 60 a gram, a plain figure from the request.
+// (ring size x width x height, in mm) as gold at 15.5 g/cm3 and 60 a gram, a plain figure from the request;
+// a ring without one of the three gets 400.
 // The stone shapes (K12) are read-only seed data ("steinformen", keyed by customer).
 using System.Text.Json.Nodes;
 using static ApiGtServer.Store;
@@ -95,8 +96,9 @@ public static class KonfiguratorKatalogRoutes
         app.MapPut(Kunde + "/techinfo/save", (JsonObject info) => Upsert("techinfo", info));
 
         // K17 ring price (stand-in, see top)
-        app.MapPost(Api + "/calculation", (JsonObject ring) =>
-            new { preis = Math.Round(D(ring, "Ringweite") * D(ring, "Breite") * D(ring, "Hoehe") * 0.0155m * 60m, 2) });
+        app.MapPost(Api + "/calculation", (JsonObject ring) => new[] { "Ringweite", "Breite", "Hoehe" }.Any(k => D(ring, k) <= 0)
+            ? Results.BadRequest(new { error = "Ringweite, Breite und Hoehe muessen groesser als 0 sein." })
+            : Results.Ok(new { preis = Math.Round(D(ring, "Ringweite") * D(ring, "Breite") * D(ring, "Hoehe") * 0.0155m * 60m, 2) }));
 
         // K18-K20 orders and offers: the GET hands out a new one to fill in, the POST stores it
         IResult Stored(string set, JsonObject order, params (string, object?)[] keys)

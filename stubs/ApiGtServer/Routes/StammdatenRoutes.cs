@@ -1,7 +1,6 @@
 // Part of stubs/ApiGtServer, the in-memory stand-in of the back end: master data (S1-S17). What the
 // client only reads (articles, debtors, countries, colours, prices ...) comes from seed.json; article
 // extra texts, debtor configs, customer lists and metals change in the store.
-using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -46,7 +45,7 @@ public static class StammdatenRoutes
         app.MapGet("/api/v1/debitorenconfig/{kdnr}", (int kdnr) => Reply.Found(db.Find("debitorConfigs", ("Kdnr", kdnr))));
         app.MapPut("/api/v1/debitorenconfig", (JsonObject config) => Upsert(db, "debitorConfigs", "Kdnr", [config]));
 
-        // S7 customer lists: a list without debtors adds nothing (204); entries are read as KundenListe rows
+        // S7 customer lists: a list without debtors adds nothing (204); entries are KundenListeItem rows
         app.MapPost("/api/v1/debitorenlisten", (JsonObject r) => r["Debitoren"] is JsonArray { Count: > 0 } debitoren
             ? Results.Ok(NeueListe(db, (int?)r["Kdnr"], (string?)r["Name"], debitoren.Select(d => (int)d!).Distinct()))
             : Results.NoContent());
@@ -63,8 +62,8 @@ public static class StammdatenRoutes
 
         // S8-S12 colours, colour surcharges (by colour and ring width), fineness grades, customer sales, countries
         app.MapGet("/api/v1/farben", () => db.All("farben"));
-        app.MapGet("/api/v1/farbzuschlag/{farbnr}/{breite}", (int farbnr, string breite) => Reply.Found(db.Where("farbzuschlaege", ("Farbnr", farbnr))
-            .FirstOrDefault(z => (decimal)z["Breite"]! == decimal.Parse(breite.Replace(',', '.'), CultureInfo.InvariantCulture))));
+        app.MapGet("/api/v1/farbzuschlag/{farbnr}/{breite}", (int farbnr, decimal breite) => Reply.Found(db.Where("farbzuschlaege", ("Farbnr", farbnr))
+            .FirstOrDefault(z => (decimal)z["Breite"]! == breite)));
         app.MapGet("/api/v1/farbzuschlaege/{farbnr}", (int farbnr) => db.Where("farbzuschlaege", ("Farbnr", farbnr)));
         app.MapGet("/api/v1/farbzuschlaege", () => db.All("farbzuschlaege"));
         app.MapGet("/api/v1/feingehalt", () => db.All("feingehalte"));

@@ -33,16 +33,17 @@ public static class WeitereRoutes
         app.MapGet("/api/v1/preisliste/config", () => Reply.Found(db.Get("pl.config", 1)));
         app.MapPost("/api/v1/preisliste/config", (JsonObject body) => Reply.Done(db.Save("pl.config", Einzig(body))));
 
-        // P3: a price-list stone is addressed by its type and carat together; the carat may come with a decimal comma.
+        // P3: a price-list stone is addressed by its type and carat together; a stone without carat is refused.
         app.MapGet("/api/v1/preisliste/steine", () => db.All("pl.steine"));
         app.MapGet("/api/v1/preisliste/steine/{typ:int}", (int typ) => db.Where("pl.steine", ("Typ", typ)));
         app.MapPost("/api/v1/preisliste/steine", (JsonObject body) =>
         {
+            if (Num(body, "Karat") <= 0) return Results.BadRequest(new { error = "Karat fehlt." });
             db.Remove("pl.steine", ("Typ", body["Typ"]), ("Karat", body["Karat"]));
-            return db.Add("pl.steine", body);
+            return Results.Ok(db.Add("pl.steine", body));
         });
-        app.MapDelete("/api/v1/preisliste/steine/{typ:int}/{karat}", (int typ, string karat) => Reply.Done(db.Remove("pl.steine", ("Typ", typ),
-            ("Karat", double.Parse(karat.Replace(',', '.'), CultureInfo.InvariantCulture))) > 0));
+        app.MapDelete("/api/v1/preisliste/steine/{typ:int}/{karat}", (int typ, double karat) => Reply.Done(db.Remove("pl.steine", ("Typ", typ),
+            ("Karat", karat)) > 0));
         app.MapGet("/api/v1/preisliste/steintypen", () => db.All("steintypen"));
 
         // R1 (stand-in): weight in g = mean circumference x width x thickness (mm) x density (g/cm3) / 1000.
