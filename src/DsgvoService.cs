@@ -51,7 +51,7 @@ public class DsgvoService : IDsgvoService
     /// </summary>
     public async Task<SuccessModel?> CheckDsgvoAsync(int kdnr)
     {
-        var unames = await _client.GetFromJsonAsync<SuccessModel?>($"/api/v1/dsgvo/check/{kdnr}");
-        return unames;
+        var data = await _client.GetFromJsonAsync<SuccessModel?>($"/api/v1/dsgvo/check/{kdnr}");
+        return data;
     }
 }

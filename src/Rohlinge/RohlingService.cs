@@ -32,9 +32,9 @@ public class RohlingService : IRohlingService
     public async Task<CalculationResultGewicht> CalculateRohlingAsync(RohlingCalculationRequest request)
     {
         StringContent jsonContent = new( JsonSerializer.Serialize(request), Encoding.UTF8, "application/json" );
-        HttpResponseMessage caclulationResponse = await _client.PostAsync( "/api/v1/rohling/calculation", jsonContent );
-        caclulationResponse.EnsureSuccessStatusCode();
-        var stream = await caclulationResponse.Content.ReadAsStreamAsync();
+        HttpResponseMessage calculationResponse = await _client.PostAsync( "/api/v1/rohling/calculation", jsonContent );
+        calculationResponse.EnsureSuccessStatusCode();
+        var stream = await calculationResponse.Content.ReadAsStreamAsync();
         // The fully qualified type keeps this bound to the Preisliste response type if another
         // CalculationResultGewicht is in scope.
         var data = await JsonSerializer.DeserializeAsync<Core.Models.RestResponse.Preisliste.CalculationResultGewicht>( stream, Settings.JsonSettings.Options );
@@ -92,8 +92,8 @@ public class RohlingService : IRohlingService
     public async Task DeleteConfigAsync(int kdnr)
     {
         // Deletes by customer under "/kunde/", a different route segment from the config loads.
-        var deleteRespone = await _client.DeleteAsync($"/api/v1/rohlingeconfig/rohlinge/kunde/{kdnr}");
-        deleteRespone.EnsureSuccessStatusCode();
+        var deleteResponse = await _client.DeleteAsync($"/api/v1/rohlingeconfig/rohlinge/kunde/{kdnr}");
+        deleteResponse.EnsureSuccessStatusCode();
     }
 
     /// <inheritdoc/>

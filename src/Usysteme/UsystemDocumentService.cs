@@ -38,9 +38,9 @@ public class UsystemDocumentService : IUsystemDocumentService
 
         Stream rstream = await response.Content.ReadAsStreamAsync();
 
-        PhotokartenPdfResponse? response2 = await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(rstream, JsonSettings.Options);
+        PhotokartenPdfResponse? pdfResponse = await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(rstream, JsonSettings.Options);
 
-        return response2;
+        return pdfResponse;
     }
 
     /// <summary>
@@ -56,9 +56,9 @@ public class UsystemDocumentService : IUsystemDocumentService
 
         Stream rstream = await response.Content.ReadAsStreamAsync();
 
-        PhotokartenPdfResponse? response2 = await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(rstream, JsonSettings.Options);
+        PhotokartenPdfResponse? pdfResponse = await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(rstream, JsonSettings.Options);
 
-        return response2;
+        return pdfResponse;
     }
 
     /// <summary>
@@ -93,9 +93,9 @@ public class UsystemDocumentService : IUsystemDocumentService
 
         Stream rstream = await response.Content.ReadAsStreamAsync();
 
-        UsystemPdfResponse? response2 = await JsonSerializer.DeserializeAsync<UsystemPdfResponse>(rstream, JsonSettings.Options);
+        UsystemPdfResponse? pdfResponse = await JsonSerializer.DeserializeAsync<UsystemPdfResponse>(rstream, JsonSettings.Options);
 
-        return response2;
+        return pdfResponse;
     }
 
     public async Task<UsystemPdfResponse?> CreateUsystemPdfMuliAsync(MultiUsystemPdfRequest request)
@@ -108,8 +108,8 @@ public class UsystemDocumentService : IUsystemDocumentService
 
         Stream rstream = await response.Content.ReadAsStreamAsync();
 
-        UsystemPdfResponse? response2 = await JsonSerializer.DeserializeAsync<UsystemPdfResponse>(rstream, JsonSettings.Options);
+        UsystemPdfResponse? pdfResponse = await JsonSerializer.DeserializeAsync<UsystemPdfResponse>(rstream, JsonSettings.Options);
 
-        return response2;
+        return pdfResponse;
     }
 }

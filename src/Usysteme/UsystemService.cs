@@ -59,10 +59,10 @@ public class UsystemService : IUsystemService
         var content = await response.Content.ReadAsStringAsync();
         Stream stream = await response.Content.ReadAsStreamAsync();
 
-        Usystem? usysystem = await JsonSerializer.DeserializeAsync<Usystem>(stream, JsonSettings.Options);
+        Usystem? data = await JsonSerializer.DeserializeAsync<Usystem>(stream, JsonSettings.Options);
 
         // return Usystem if response is successful
-        return usysystem;
+        return data;
     }
 
     /// <summary>

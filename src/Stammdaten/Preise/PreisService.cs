@@ -110,7 +110,7 @@ namespace Api.Gt.Client.Services.Stammdaten.Preise
         public async Task<List<int>> LoadAllBasisAsync()
         {
             var response = await _client.GetFromJsonAsync<List<Basis>>($"/api/v1/preise/basis/available");
-            return response.Select(basise => basise.BasisId).ToList();
+            return response.Select(basis => basis.BasisId).ToList();
         }
         
         /// <summary>
