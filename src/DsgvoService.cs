@@ -36,9 +36,6 @@ public class DsgvoService : IDsgvoService
         // result from an error response.
         response.EnsureSuccessStatusCode();
 
-        var rcontent = await response.Content.ReadAsStringAsync();
-        // The body is read as a string first and then as a stream; deserialization uses only the
-        // stream.
         var rstream = await response.Content.ReadAsStreamAsync();
 
         var data = await JsonSerializer.DeserializeAsync<SuccessModel>(rstream, JsonSettings.Options);

@@ -46,8 +46,6 @@ public class ProfilImageService : IProfilImageService
         HttpResponseMessage response = await _client.PostAsync("/api/v1/profilimage", jsonContent);
         response.EnsureSuccessStatusCode();
 
-        // The string read is not used; only the stream below feeds the deserializer.
-        string rcontent = await response.Content.ReadAsStringAsync();
         Stream rstream = await response.Content.ReadAsStreamAsync();
 
         ProfilImageResponse? data = await JsonSerializer.DeserializeAsync<ProfilImageResponse>(rstream, JsonSettings.Options);

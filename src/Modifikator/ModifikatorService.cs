@@ -87,10 +87,6 @@ public class ModifikatorService : IModifikatorService
         // This throws HttpRequestException on a non-success status before anything is read, so an
         // unknown article number surfaces as an exception, not as null.
         response.EnsureSuccessStatusCode();
-        var answer = await response.Content.ReadAsStringAsync();
-        // The body is read into a string first and then again as a stream. Both reads rely on the
-        // content being buffered by HttpClient, which is the default when SendAsync is not told to
-        // stream headers only.
         var s = await response.Content.ReadAsStreamAsync();
         // A JSON body of null gives null here, and the ! below only silences the compiler warning.
         // Callers can still receive null.
@@ -107,7 +103,6 @@ public class ModifikatorService : IModifikatorService
         var jsonContent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"/api/v1/modifikator/artikel/simple", jsonContent);
         response.EnsureSuccessStatusCode();
-        var answer = await response.Content.ReadAsStringAsync();
         var s = await response.Content.ReadAsStreamAsync();
         var data = await JsonSerializer.DeserializeAsync<ArtikelDto>(s, JsonSettings.Options);
         return data!;
@@ -238,8 +233,7 @@ public class ModifikatorService : IModifikatorService
         // JsonException, and a non-success status throws HttpRequestException instead of returning
         // false.
         var isInUse = await _client.GetFromJsonAsync<bool>("/api/v1/modifikator/varianten/renderfiles/" + fileid);
-        // On a bool the ! has no effect; the value is returned as read.
-        return isInUse!;
+        return isInUse;
     }
 
     /// <summary>

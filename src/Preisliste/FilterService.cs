@@ -71,7 +71,6 @@ public class FilterService : IFilterService
         // Throws on a non-success status, so only a success body is deserialized.
         response.EnsureSuccessStatusCode();
 
-        var json = await response.Content.ReadAsStringAsync();
         var stream = await response.Content.ReadAsStreamAsync();
         var data = await JsonSerializer.DeserializeAsync<List<ArtikelFilterExtended>>(
             stream, JsonSettings.Options);
@@ -88,7 +87,6 @@ public class FilterService : IFilterService
         var response = await _client.PostAsync("/api/v1/filter/preisliste/artikelfilter", jsonContent);
         response.EnsureSuccessStatusCode();
 
-        var json = await response.Content.ReadAsStringAsync();
         var stream = await response.Content.ReadAsStreamAsync();
         var data = await JsonSerializer.DeserializeAsync<ArtikelFilter>(
             stream, JsonSettings.Options);

@@ -56,7 +56,6 @@ public class UsystemService : IUsystemService
         HttpResponseMessage response = await _client.PostAsync("/api/v1/usystem", jsonContent);
         response.EnsureSuccessStatusCode();
 
-        var content = await response.Content.ReadAsStringAsync();
         Stream stream = await response.Content.ReadAsStreamAsync();
 
         Usystem? data = await JsonSerializer.DeserializeAsync<Usystem>(stream, JsonSettings.Options);
