@@ -35,9 +35,7 @@ public class RohlingService : IRohlingService
         HttpResponseMessage calculationResponse = await _client.PostAsync( "/api/v1/rohling/calculation", jsonContent );
         calculationResponse.EnsureSuccessStatusCode();
         var stream = await calculationResponse.Content.ReadAsStreamAsync();
-        // The fully qualified type keeps this bound to the Preisliste response type if another
-        // CalculationResultGewicht is in scope.
-        var data = await JsonSerializer.DeserializeAsync<Core.Models.RestResponse.Preisliste.CalculationResultGewicht>( stream, Settings.JsonSettings.Options );
+        var data = await JsonSerializer.DeserializeAsync<CalculationResultGewicht>( stream, Settings.JsonSettings.Options );
 
         return data;
     }
