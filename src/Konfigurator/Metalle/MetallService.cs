@@ -28,21 +28,21 @@ public class MetallService : IMetallService
     // Public methodes
     public async Task<List<KonfiguratorMetallDto>> LoadMetalleFromKundeAsync(int kundeid)
     {
-        var config = await _client.GetFromJsonAsync<List<KonfiguratorMetallDto>>
+        var metalle = await _client.GetFromJsonAsync<List<KonfiguratorMetallDto>>
             ($"/api/v4/konfigurator/kunde/metalle/{kundeid}");
 
-        return config;
+        return metalle;
     }
 
     public async Task<KonfiguratorMetallDto> LoadMetallAsync(int kundeId, int metallId)
     {
         // The single-metal endpoint replies with a list; only its first entry is used.
-        var config = await _client.GetFromJsonAsync<List<KonfiguratorMetallDto>>
+        var metalle = await _client.GetFromJsonAsync<List<KonfiguratorMetallDto>>
             ($"/api/v4/konfigurator/kunde/metalle/{kundeId}/{metallId}");
 
         // An empty list throws ArgumentOutOfRangeException, and a null body throws
         // NullReferenceException.
-        return config[0];
+        return metalle[0];
     }
 
     public async Task<bool> SaveMetallAsync(KonfiguratorMetallDto metall)

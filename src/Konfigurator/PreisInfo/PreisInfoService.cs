@@ -42,9 +42,9 @@ public class PreisInfoService : IPreisInfoService
     {
         var jsonContent = new StringContent(JsonSerializer.Serialize(preisInfo), Encoding.UTF8, "application/json");
 
-        var r = await _client.PutAsync("/api/v4/konfigurator/kunde/preisinfo/save", jsonContent);
+        var response = await _client.PutAsync("/api/v4/konfigurator/kunde/preisinfo/save", jsonContent);
 
         // Failure is reported as false instead of an exception, and the response body is ignored.
-        return r.IsSuccessStatusCode;
+        return response.IsSuccessStatusCode;
     }
 }

@@ -33,9 +33,9 @@ public class ProfilformService : IProfilformService
     /// <inheritdoc/>
     public async Task<List<KonfiguratorProfilFormDto>?> LoadProfilformenForKundeAsync(int kundeid)
     {
-        var config = await _client.GetFromJsonAsync<List<KonfiguratorProfilFormDto>?>($"/api/v4/konfigurator/kunde/profilformen/{kundeid}");
+        var profilformen = await _client.GetFromJsonAsync<List<KonfiguratorProfilFormDto>?>($"/api/v4/konfigurator/kunde/profilformen/{kundeid}");
 
-        return config;
+        return profilformen;
     }
 
     ///<inheritdoc/>
@@ -43,19 +43,19 @@ public class ProfilformService : IProfilformService
     {
         // Same DTO type as the full load; fields left out by the simple endpoint stay at their
         // defaults.
-        var config = await _client.GetFromJsonAsync<List<KonfiguratorProfilFormDto>?>($"/api/v4/konfigurator/kunde/profilformen/simple/{kundeid}");
+        var profilformen = await _client.GetFromJsonAsync<List<KonfiguratorProfilFormDto>?>($"/api/v4/konfigurator/kunde/profilformen/simple/{kundeid}");
 
-        return config;
+        return profilformen;
     }
 
     /// <inheritdoc/>
     public async Task<bool> CheckIfProfilformNameExistsAsync(int kundeid, string name)
     {
         // The name is escaped, so characters such as '/' or '?' keep the requested route.
-        var config = await _client.GetFromJsonAsync<Result<bool>?>($"/api/v4/konfigurator/kunde/profilformen/exists/{kundeid}/{Uri.EscapeDataString(name)}");
+        var result = await _client.GetFromJsonAsync<Result<bool>?>($"/api/v4/konfigurator/kunde/profilformen/exists/{kundeid}/{Uri.EscapeDataString(name)}");
 
         // The answer is Data, not Succeeded; a null body makes this line throw.
-        return config!.Data;
+        return result!.Data;
     }
 
     /// <inheritdoc/>

@@ -33,9 +33,9 @@ public class SubKundenService : ISubKundenService
     /// <inheritdoc/>
     public async Task<List<KonfiguratorSubKundeDto>?> LoadSubKundenAsync(int mainKundenId)
     {
-        var config = await _client.GetFromJsonAsync<List<KonfiguratorSubKundeDto>?>($"/api/v4/konfigurator/subkunden/{mainKundenId}");
+        var subKunden = await _client.GetFromJsonAsync<List<KonfiguratorSubKundeDto>?>($"/api/v4/konfigurator/subkunden/{mainKundenId}");
 
-        return config;
+        return subKunden;
     }
 
     /// <inheritdoc/>
@@ -69,9 +69,9 @@ public class SubKundenService : ISubKundenService
     {
         // Reads a bare int, not a Result wrapper, so this endpoint must return a plain JSON
         // number.
-        var config = await _client.GetFromJsonAsync<int>($"/api/v4/konfigurator/subkunden/check/{subKundeId}");
+        var data = await _client.GetFromJsonAsync<int>($"/api/v4/konfigurator/subkunden/check/{subKundeId}");
 
-        return config;
+        return data;
     }
 
     #endregion ISubKundenService
